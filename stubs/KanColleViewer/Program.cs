@@ -30,9 +30,10 @@ namespace Grabacr07.KanColleViewer.Composition
                 Console.Error.WriteLine(ex.Message);
                 return 1;
             }
+            var notifiers = container.GetExportedValues<INotifier>();
             foreach (var type in args.Skip(1))
             {
-                foreach (var notifier in container.GetExportedValues<INotifier>())
+                foreach (var notifier in notifiers)
                 {
                     notifier.Notify(new Notification { Type = type });
                 }
