@@ -36,7 +36,7 @@ namespace SoundNotifier
                 FileName = exe,
                 Arguments = args,
             };  
-            Process.Start(info);
+            Process.Start(info)?.Dispose();
         }
     }
 }
